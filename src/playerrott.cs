@@ -15,7 +15,7 @@ public float izinvar;
 	// Update is called once per frame
 	void Update () {
 	
-		if (transform.rotation.x < 360 && transform.rotation.x > 328 || transform.rotation.x >= 0 && transform.rotation.x < 30)
+		if (transform.eulerAngles.x < 360 && transform.eulerAngles.x > 328 || transform.eulerAngles.x >= 0 && transform.eulerAngles.x < 30)
 	{
 		 PlayerPrefs.SetFloat ("izinvar" , 1);
 		 izinvar = 1;
