@@ -29,7 +29,7 @@ public class skill : MonoBehaviour {
 		{
 			sure = 0;
 			// With no uses left, the button object is destroyed once its timer ends.
-			if (limit == 0)
+			if (limit <= 0)
 			{
 					Destroy (kendi);
 			}

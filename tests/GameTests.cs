@@ -141,6 +141,27 @@ public class GameTests
         Assert.Single(output, "AudioSource plays scream");
     }
 
+    [Fact]
+    public void SkillClickSlowsTheChaserForFourSecondsThenTheButtonGoes()
+    {
+        Run("click Play\nclick Skill\nwait 3.9");
+        Assert.Equal(1, PlayerPrefs.GetFloat("zombihiziazal"));
+        Program.Command("wait 0.2");
+        Assert.Equal(0, PlayerPrefs.GetFloat("zombihiziazal"));
+        Assert.Null(GameObject.Find("Skill"));
+    }
+
+    [Theory]
+    [InlineData("zombiacik=1", true)]
+    [InlineData("zombiacik=0", false)]
+    public void SkillTapWorksOnlyWhileZombiacikIsOne(string prefs, bool used)
+    {
+        Run("click Play\ntap Skill", prefs);
+        Assert.Equal(used ? 1 : 0, PlayerPrefs.GetFloat("zombihiziazal"));
+        Program.Command("wait 4.1");
+        Assert.Equal(used, GameObject.Find("Skill") == null);
+    }
+
     [Theory]
     [InlineData(10, true)]
     [InlineData(340, true)]
