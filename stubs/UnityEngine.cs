@@ -136,7 +136,6 @@ namespace UnityEngine
                 coroutines.Remove(c);
                 Step(c.owner, c.routine);
             }
-            Input.touches = new Touch[0];
             Flush();
         }
 
@@ -185,7 +184,7 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static Touch[] touches { get; internal set; } = new Touch[0];
+        public static Touch[] touches { get; internal set; }
     }
 
     // A screen rectangle in pixels, given by its centre and size.
