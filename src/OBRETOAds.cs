@@ -21,7 +21,7 @@ public class OBRETOAds : MonoBehaviour {
     // Use this for initialization
     void Start () {
         // The first instance becomes the shared one and survives scene loads. Any later copy
-        // destroys its own object.
+        // destroys its own object and stops there.
         if(OBRETOAdsStatic.OBRETOAds == null)
         {
             OBRETOAdsStatic.OBRETOAds = this.gameObject.GetComponent<OBRETOAds>();
@@ -30,6 +30,7 @@ public class OBRETOAds : MonoBehaviour {
         else
         {
             Destroy(this.gameObject);
+            return;
         }
 
         reklamObjesi = new InterstitialAd(AdmobTamKey);
@@ -148,7 +149,7 @@ public class OBRETOAds : MonoBehaviour {
                 break;
             case "4":
                 Debug.Log("Sadece Unity Uzun");
-                while (!Advertisement.IsReady() || !Advertisement.isInitialized)
+                while (!Advertisement.IsReady("rewardedVideoZone") || !Advertisement.isInitialized)
                 {
                     yield return new WaitForSeconds(0.4f);
                 }
@@ -170,7 +171,7 @@ public class OBRETOAds : MonoBehaviour {
                 }
                 else
                 {
-                    while (!Advertisement.IsReady() || !Advertisement.isInitialized)
+                    while (!Advertisement.IsReady("rewardedVideoZone") || !Advertisement.isInitialized)
                     {
                         yield return new WaitForSeconds(0.4f);
                     }
@@ -183,7 +184,7 @@ public class OBRETOAds : MonoBehaviour {
                 Debug.Log("unity uzun ve admob");
                 if (PlayerPrefs.GetInt("reklam") == 1)
                 {
-                    while (!Advertisement.IsReady() || !Advertisement.isInitialized)
+                    while (!Advertisement.IsReady("rewardedVideoZone") || !Advertisement.isInitialized)
                     {
                         yield return new WaitForSeconds(0.4f);
                     }

@@ -37,7 +37,7 @@ public class skill : MonoBehaviour {
 		}
 	}
 
-if (zombiacik == 1 && sure >= 0) {
+if (zombiacik == 1 && sure <= 0 && limit > 0) {
         foreach (Touch touch in Input.touches) {
                 if  (buton.HitTest ( touch.position ) ) {
 			         PlayerPrefs.SetFloat ("zombihiziazal", 1);
@@ -50,9 +50,11 @@ if (zombiacik == 1 && sure >= 0) {
 }
 
 void OnMouseDown () {
+	if (sure <= 0 && limit > 0) {
 	PlayerPrefs.SetFloat ("zombihiziazal", 1);
 			limit = limit -1;
 		 sure = 4 ;
+	}
 	}
 
 }

@@ -144,7 +144,7 @@ public class GameTests
     [Fact]
     public void SkillClickSlowsTheChaserForFourSecondsThenTheButtonGoes()
     {
-        Run("click Play\nclick Skill\nwait 3.9");
+        Run("click Play\nclick Skill\nwait 2\nclick Skill\nwait 1.9"); // a second click in the 4 s is no use
         Assert.Equal(1, PlayerPrefs.GetFloat("zombihiziazal"));
         Program.Command("wait 0.2");
         Assert.Equal(0, PlayerPrefs.GetFloat("zombihiziazal"));
@@ -156,9 +156,11 @@ public class GameTests
     [InlineData("zombiacik=0", false)]
     public void SkillTapWorksOnlyWhileZombiacikIsOne(string prefs, bool used)
     {
-        Run("click Play\ntap Skill", prefs);
+        Run("click Play\ntouch Began 700 60", prefs);
         Assert.Equal(used ? 1 : 0, PlayerPrefs.GetFloat("zombihiziazal"));
-        Program.Command("wait 4.1");
+        for (int frames = 0; frames < 210; frames++) Program.Command("touch Stationary 700 60"); // held past the 4 s: one use
+        Program.Command("wait 0.1");
+        Assert.Equal(0, PlayerPrefs.GetFloat("zombihiziazal"));
         Assert.Equal(used, GameObject.Find("Skill") == null);
     }
 
