@@ -50,7 +50,7 @@ if (zombiacik == 1 && sure <= 0 && limit > 0) {
 }
 
 void OnMouseDown () {
-	if (sure <= 0 && limit > 0) {
+	if (sure <= 0) {
 	PlayerPrefs.SetFloat ("zombihiziazal", 1);
 			limit = limit -1;
 		 sure = 4 ;
