@@ -15,7 +15,7 @@ private float yuksekskor;
 	// Read every frame; shows zero until a best time has been saved.
 	yuksekskor = PlayerPrefs.GetFloat ("yuksekskor");
 	
-	GetComponent <GUIText> ().text = "best time : " + yuksekskor +"";
+	GetComponent <GUIText> ().text = "best time : " + yuksekskor;
 	
 	}
 }

@@ -13,7 +13,7 @@ public class skortext : MonoBehaviour {
 	
 // Shows the seconds counted by key.cs, which change once per whole second.
 skor = PlayerPrefs.GetFloat ("skor");
-GetComponent <GUIText> ().text = "time : " + skor +"";
+GetComponent <GUIText> ().text = "time : " + skor;
 
 	}
 }
