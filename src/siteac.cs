@@ -14,9 +14,9 @@ public class siteac : MonoBehaviour {
 	/// <summary>
 	/// Public with one string parameter, so a Button's OnClick can call it.
 	/// </summary>
-	public void reklamac(string s)
+	public void reklamac(string url)
 	{
-		Application.OpenURL (s);
+		Application.OpenURL (url);
 	}
 
 }
